@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class CamFollow : MonoBehaviour
+{
+
+    public GameObject Target;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void LateUpdate()
+    {
+
+        // LateUpdate runs after every Update, so Target's final position for the frame is used.
+        transform.position = new Vector3(Target.transform.position.x, Target.transform.position.y, Target.transform.position.z);
+    }
+}
