@@ -199,8 +199,8 @@ public class BusController : MonoBehaviour
             }
         }
 
-        // The fuel check runs after the health check with the same wheel arrays. Whichever block
-        // runs last in the frame decides the wheel collider state.
+        // The fuel check runs after the health check with the same wheel arrays. It turns the
+        // wheel colliders back on only while health is above zero too.
         if (gas <= 0)
         {
             S_gameManager.S_gameUIManager.BusProblemPanel[1].SetActive(true);
@@ -233,7 +233,7 @@ public class BusController : MonoBehaviour
                 }
             }
         }
-        else if (gas > 0)
+        else if (gas > 0 && BusHealth > 0)
         {
             S_gameManager.S_gameUIManager.BusProblemPanel[1].SetActive(false);
             if (GlobalValues.activebus == 0)
@@ -282,15 +282,15 @@ public class BusController : MonoBehaviour
         // game (timeScale 0) burns nothing.
         if (S_RccCarController[GlobalValues.activebus].engineRunning)
         {
-            if (S_RccCarController[GlobalValues.activebus].speed >= 10)
+            if (S_RccCarController[GlobalValues.activebus].speed >= 10 && S_RccCarController[GlobalValues.activebus].speed < 100f)
             {
-                // At 10 km/h or more, a full tank lasts 1 / 0.0025 = 400 seconds.
+                // From 10 km/h to under 100 km/h, a full tank lasts 1 / 0.0025 = 400 seconds.
                 gas -= 0.0025f * Time.deltaTime;
             }
-            else if (S_RccCarController[GlobalValues.activebus].speed <= 9f)
+            else if (S_RccCarController[GlobalValues.activebus].speed < 10f)
             {
-                // At 9 km/h or less the drain is 50 times smaller: a full tank would last 20000
-                // seconds. Speeds strictly between 9 and 10 burn nothing.
+                // Under 10 km/h the drain is 50 times smaller: a full tank would last 20000
+                // seconds.
                 gas -= 0.00005f * Time.deltaTime;
             }
             else if (S_RccCarController[GlobalValues.activebus].speed >= 100f)
@@ -479,9 +479,9 @@ public class BusController : MonoBehaviour
         {
             StartCoroutine(GDoorClose());
 
-            // Advances only from tutorial step 4, so driving through the garage again later does
+            // Advances only from tutorial step 3, so driving through the garage again later does
             // not repeat this step.
-            if (GlobalValues.GameMode == "Tutorial" && S_gameManager.TutorialSteps == 4)
+            if (GlobalValues.GameMode == "Tutorial" && S_gameManager.TutorialSteps == 3)
             {
                 S_gameManager.TutorialsSteps[5].SetActive(true);
                 Time.timeScale = 0;
@@ -604,7 +604,7 @@ public class BusController : MonoBehaviour
             S_gameManager.TutorialsSteps[3].SetActive(true);
             S_gameManager.TutorialTrigs[1].SetActive(false);
             // TutorialSteps is set to the value the garage exit and later checks test. Trig3 sets
-            // 3, while the garage exit expects 4 before moving on.
+            // 3, which the garage exit expects before moving on.
             S_gameManager.TutorialSteps = 2;
             Time.timeScale = 0;
             S_gameManager.DisAbleAudioSource();

@@ -55,7 +55,7 @@ public class Buttons : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 
                 }
 
-                else if (GameManageR.GAdder == 500.0f)
+                if (GameManageR.GAdder == 500.0f)
                 {
 
                     PlayerPrefs.SetFloat("GameCash", PlayerPrefs.GetFloat("GameCash") + 1000.0f);

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using UnityEngine.Networking;
 using System.Net;
 using System.IO;
-using UnityEngine.SocialPlatforms;
 using SA.Common.Pattern;
-using SA.IOSNative.StoreKit;
 using System.Linq;
 
 public class MainMenuUIManager : MonoBehaviour 
