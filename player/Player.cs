@@ -34,7 +34,7 @@ public static class Player
             }
             catch (Exception e)
             {
-                Console.WriteLine(e.GetType().Name + ": " + e.Message);
+                Console.WriteLine("Can't read: " + line + " (" + e.GetType().Name + ": " + e.Message + ")");
             }
         }
         PlayerPrefs.Save();
