@@ -60,7 +60,7 @@ namespace UnityEngine
             objects.RemoveAll(g => g.destroyed);
             routines.RemoveAll(r => r.owner.gameObject.destroyed);
             Physics.contacts.Clear();
-            activeScene = new Scene(scenes[buildIndex].Key, buildIndex);
+            activeScene = new Scene(scenes[buildIndex].Key);
             building = true;
             scenes[buildIndex].Value();
             building = false;
@@ -288,8 +288,7 @@ namespace UnityEngine
 
     public enum ConnectionTesterStatus
     {
-        Error = -2,
-        Undetermined = -1
+        Undetermined
     }
 }
 
@@ -298,12 +297,10 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name;
-        public int buildIndex;
 
-        public Scene(string name, int buildIndex)
+        public Scene(string name)
         {
             this.name = name;
-            this.buildIndex = buildIndex;
         }
     }
 

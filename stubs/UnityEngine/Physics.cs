@@ -37,10 +37,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public float distance;
-        public Vector3 point;
-
-        public Transform transform { get { return collider.transform; } }
     }
 
     public class Collision
@@ -53,7 +49,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return gameObject.transform; } }
-        public Collider collider { get { return gameObject.GetComponent<Collider>(); } }
     }
 
     public static class Physics
@@ -90,7 +85,7 @@ namespace UnityEngine
                 if (!inside && enter <= leave && enter < nearest)
                 {
                     nearest = enter;
-                    hitInfo = new RaycastHit { collider = box, distance = enter, point = ray.origin + ray.direction * enter };
+                    hitInfo = new RaycastHit { collider = box };
                 }
             }
             return hitInfo.collider != null;
