@@ -11,7 +11,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Does the host's part: loads the main menu, then reads one action a line from standard input and
-/// runs a frame after each. At the end of input, or when the game quits, it saves PlayerPrefs.
+/// runs a frame after each (`show` only looks, and runs none). At the end of input, or when the game quits, it saves PlayerPrefs.
 /// </summary>
 public static class Player
 {
@@ -129,7 +129,7 @@ public static class Player
                 break;
             case "show":
                 Show(Named(line.Trim().Substring(4).Trim()));
-                break;
+                return true;
             default:
                 return false;
         }

@@ -441,9 +441,9 @@ public class DriveTests
     public void CameraFollowsTheBus()
     {
         Play.Drive("Free", 1);
-        Play.Bus.transform.position = new Vector3(10f, 2f, -30f);
-        Play.Do("wait 0.1");
-        Assert.Equal(new Vector3(10f, 2f, -30f), Play.Named("Camera").transform.position);
+        Play.Do("drive 36", "wait 1");
+        Assert.InRange(Play.Bus.transform.position.z, 9f, 11f);
+        Assert.Equal(Play.Bus.transform.position, Play.Named("Camera").transform.position);
     }
 
     // D13

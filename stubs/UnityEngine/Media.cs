@@ -17,13 +17,17 @@ namespace UnityEngine
         public Color color = Color.white;
     }
 
-    /// <summary>Keeps each bool parameter that is set.</summary>
+    /// <summary>Keeps each bool parameter that is set (false until set), and prints each change.</summary>
     public class Animator : Behaviour
     {
         Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
         public void SetBool(string name, bool value)
         {
+            if (GetBool(name) != value)
+            {
+                Engine.Show(gameObject.name + ": " + name + " = " + value);
+            }
             bools[name] = value;
         }
 
