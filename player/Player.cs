@@ -142,7 +142,7 @@ public static class Player
         return UnityEngine.Object.FindObjectOfType<T>();
     }
 
-    static GameObject Named(string name)
+    public static GameObject Named(string name)
     {
         return Engine.Live().First(g => g.name == name);
     }

@@ -52,13 +52,13 @@ public class DriveTests
     {
         Play.Drive("Free");
         Play.Do("drive 100 3000");
-        Assert.Equal(360f - 60f / 12f, Play.Named("RpmNeedleMesh[0]").transform.eulerAngles.z, 2);
-        Assert.Equal(360f - 100f / 360f * 470f, Play.Named("KMHNeedleMesh[0]").transform.eulerAngles.z, 2);
+        Assert.Equal(360f - 60f / 12f, Player.Named("RpmNeedleMesh[0]").transform.eulerAngles.z, 2);
+        Assert.Equal(360f - 100f / 360f * 470f, Player.Named("KMHNeedleMesh[0]").transform.eulerAngles.z, 2);
         Play.Do("wait 5");
-        Assert.Equal(300f, Play.Named("RpmNeedleMesh[0]").transform.eulerAngles.z, 2);
+        Assert.Equal(300f, Player.Named("RpmNeedleMesh[0]").transform.eulerAngles.z, 2);
         Play.Do("drive 0 0", "wait 5");
-        Assert.Equal(0f, Play.Named("RpmNeedleMesh[0]").transform.eulerAngles.z, 2);
-        Assert.Equal(0f, Play.Named("KMHNeedleMesh[0]").transform.eulerAngles.z, 2);
+        Assert.Equal(0f, Player.Named("RpmNeedleMesh[0]").transform.eulerAngles.z, 2);
+        Assert.Equal(0f, Player.Named("KMHNeedleMesh[0]").transform.eulerAngles.z, 2);
     }
 
     // D3
@@ -175,7 +175,7 @@ public class DriveTests
         Assert.True(knobs[0].activeSelf && knobs[1].activeSelf);
         Play.Do("door Close", "wait 0.1");
         Assert.False(knobs[0].activeSelf || knobs[1].activeSelf);
-        Assert.Equal(Color.green, Play.Named("ShedSprite").GetComponent<SpriteRenderer>().color);
+        Assert.Equal(Color.green, Player.Named("ShedSprite").GetComponent<SpriteRenderer>().color);
         Play.Do("exit BS5");
         Assert.Equal("Move", manager.S_gameUIManager.DoorSts);
     }
@@ -443,7 +443,7 @@ public class DriveTests
         Play.Drive("Free", 1);
         Play.Do("drive 36", "wait 1");
         Assert.InRange(Play.Bus.transform.position.z, 9f, 11f);
-        Assert.Equal(Play.Bus.transform.position, Play.Named("Camera").transform.position);
+        Assert.Equal(Play.Bus.transform.position, Player.Named("Camera").transform.position);
     }
 
     // D13
@@ -452,6 +452,6 @@ public class DriveTests
     {
         Play.Drive("Free");
         Play.Do("wait 1");
-        Assert.Equal("60 fps", Play.Named("fpsText").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("60 fps", Player.Named("fpsText").GetComponent<UnityEngine.UI.Text>().text);
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -54,11 +53,6 @@ public static class Play
         {
             Assert.True(Player.Act(line), "the player can't read: " + line);
         }
-    }
-
-    public static GameObject Named(string name)
-    {
-        return Engine.Live().First(g => g.name == name);
     }
 
     public static BusController Bus
