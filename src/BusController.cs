@@ -453,9 +453,9 @@ public class BusController : MonoBehaviour
                 S_gameManager.fuelStationArrows[i].SetActive(true);
             }
             S_gameManager.S_gameUIManager.gasStationPanel.SetActive(false);
-            // Tutorial refuel step: pauses the game and moves the map and collider guides from
-            // stage 1 to stage 2. The shown tutorial panel has to restore timeScale.
-            if (GlobalValues.GameMode == "Tutorial")
+            // Tutorial refuel step, only from step 5: pauses the game and moves the map and collider
+            // guides from stage 1 to stage 2. The shown tutorial panel has to restore timeScale.
+            if (GlobalValues.GameMode == "Tutorial" && S_gameManager.TutorialSteps == 5)
             {
                 S_gameManager.TutorialsSteps[7].SetActive(true);
                 Time.timeScale = 0;

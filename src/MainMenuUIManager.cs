@@ -7,6 +7,7 @@ using System.Net;
 using System.IO;
 using SA.Common.Pattern;
 using System.Linq;
+using System.Threading.Tasks;
 
 public class MainMenuUIManager : MonoBehaviour 
 {
@@ -1103,6 +1104,10 @@ public class MainMenuUIManager : MonoBehaviour
 
 	public void nameChange()
 	{
+		if(nameFiled.text.Length > 8)
+		{
+			return;
+		}
 		NameP = nameFiled.GetComponent<InputField>().text;
 		FirstRun = "True";
 		PlayerPrefs.SetString("FirstRun", "True");
@@ -1235,6 +1240,7 @@ public class MainMenuUIManager : MonoBehaviour
 			System.Net.WebResponse Response = WebRequestObject.GetResponse();
 			print(WebRequestObject);
 			print(Response);
+			Response.Close();
 			return true;
 		}
 		catch(System.Net.WebException)
@@ -1244,9 +1250,9 @@ public class MainMenuUIManager : MonoBehaviour
 	}
 
 
-	public void carriorMode()
+	public async void carriorMode()
 	{
-		string html = GetHtmlFromUri("http://google.com");
+		string html = await Task.Run(() => GetHtmlFromUri("http://google.com"));
 		if (html == string.Empty)
 		{
 			networkErrorPanel.SetActive (true);

@@ -246,7 +246,7 @@ public class DriveTests
         Assert.Equal("Left", Play.Bus.TollGateSide);
     }
 
-    // D8 (the garage stage has its own test below)
+    // D8, issue 16.3: the fuel-station exit steps on from step 5 alone (the garage stage has its own test below)
     [Fact]
     public void TutorialStepsOnAtEachTrigger()
     {
@@ -260,6 +260,9 @@ public class DriveTests
         Assert.False(manager.TutorialTrigs[1].activeSelf);
         Assert.Equal(2, manager.TutorialSteps);
         Assert.Equal(0f, Time.timeScale);
+        Play.Do("enter Pump Gas", "exit Pump");
+        Assert.False(manager.TutorialsSteps[7].activeSelf);
+        Assert.Equal(2, manager.TutorialSteps);
         Play.Do("enter T5 Trig5");
         Assert.True(manager.TutorialsSteps[6].activeSelf);
         Assert.False(manager.TutorialTrigs[3].activeSelf);
@@ -268,6 +271,9 @@ public class DriveTests
         Assert.True(manager.tutorialMaps[2].activeSelf && !manager.tutorialMaps[1].activeSelf);
         Assert.True(manager.tutorialColliders[2].activeSelf && !manager.tutorialColliders[1].activeSelf);
         Assert.Equal(6, manager.TutorialSteps);
+        manager.TutorialsSteps[7].SetActive(false);
+        Play.Do("enter Pump Gas", "exit Pump");
+        Assert.False(manager.TutorialsSteps[7].activeSelf);
     }
 
     // Issue 8.1

@@ -306,7 +306,7 @@ public class MenuTests
             Play.Do("click Career");
             Assert.True(menu.careerPanel.activeSelf);
             Assert.False(menu.mainMenuButtonsPanel.activeSelf);
-            Play.Do("click carriorMode");
+            Play.Do("click carriorMode", "wait 10");
             Assert.True(menu.map.activeSelf);
             Assert.True(menu.bgPanel.activeSelf);
             Assert.False(menu.careerPanel.activeSelf);
@@ -315,7 +315,7 @@ public class MenuTests
 
             PlayerPrefs.SetString("Tutorial", "No");
             menu = Play.Menu(clearPrefs: false);
-            Play.Do("click Career", "click carriorMode");
+            Play.Do("click Career", "click carriorMode", "wait 10");
             Assert.True(menu.map.activeSelf);
             Assert.Equal("Carrior", GlobalValues.GameMode);
         }
@@ -338,7 +338,7 @@ public class MenuTests
         {
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
             MainMenuUIManager menu = Play.Menu();
-            Play.Do("click FreeMode", "click Career", "click carriorMode");
+            Play.Do("click FreeMode", "click Career", "click carriorMode", "wait 10");
             Assert.True(menu.networkErrorPanel.activeSelf);
             Assert.False(menu.map.activeSelf);
             Assert.Equal("Free", GlobalValues.GameMode);
@@ -346,6 +346,30 @@ public class MenuTests
         finally
         {
             WebRequest.DefaultWebProxy = proxy;
+        }
+    }
+
+    // Issue 16.2: a site that never answers doesn't hold the game; the check's answer comes later.
+    [Fact]
+    public void CareerCheckRunsBesideTheGame()
+    {
+        TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+        silent.Start();
+        IWebProxy proxy = WebRequest.DefaultWebProxy;
+        try
+        {
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port);
+            MainMenuUIManager menu = Play.Menu();
+            Play.Do("click Career", "click carriorMode", "wait 0.5");
+            Assert.False(menu.networkErrorPanel.activeSelf);
+            silent.Stop();
+            Play.Do("wait 10");
+            Assert.True(menu.networkErrorPanel.activeSelf);
+        }
+        finally
+        {
+            WebRequest.DefaultWebProxy = proxy;
+            silent.Stop();
         }
     }
 

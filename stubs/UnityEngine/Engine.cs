@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Threading;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -24,6 +25,35 @@ namespace UnityEngine
             public int steppedFrame;
         }
 
+        /// <summary>
+        /// The main thread's context, as the engine's own: what an awaiting game method posts back
+        /// runs in the frame after it arrives, and its async void methods are counted while they run.
+        /// </summary>
+        class MainThread : SynchronizationContext
+        {
+            public Queue<KeyValuePair<SendOrPostCallback, object>> posted = new Queue<KeyValuePair<SendOrPostCallback, object>>();
+            public int running;
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                lock (posted)
+                {
+                    posted.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
+                }
+            }
+
+            public override void OperationStarted()
+            {
+                Interlocked.Increment(ref running);
+            }
+
+            public override void OperationCompleted()
+            {
+                Interlocked.Decrement(ref running);
+            }
+        }
+
+        static MainThread mainThread = new MainThread();
         static List<GameObject> objects = new List<GameObject>();
         static List<Routine> routines = new List<Routine>();
         static Dictionary<int, KeyValuePair<string, Action>> scenes = new Dictionary<int, KeyValuePair<string, Action>>();
@@ -91,6 +121,7 @@ namespace UnityEngine
         /// <summary>Runs one frame of 1/60 s of unscaled time.</summary>
         public static void Frame()
         {
+            SynchronizationContext.SetSynchronizationContext(mainThread);
             Time.frameCount++;
             Time.realtimeSinceStartup += 1f / 60f;
             Time.deltaTime = 1f / 60f * Time.timeScale;
@@ -113,6 +144,16 @@ namespace UnityEngine
                 }
             }
             CallAll("Update");
+            KeyValuePair<SendOrPostCallback, object>[] posted;
+            lock (mainThread.posted)
+            {
+                posted = mainThread.posted.ToArray();
+                mainThread.posted.Clear();
+            }
+            foreach (KeyValuePair<SendOrPostCallback, object> p in posted)
+            {
+                p.Key(p.Value);
+            }
             foreach (Routine r in routines.ToList())
             {
                 if (r.owner.gameObject.activeInHierarchy && r.steppedFrame != Time.frameCount && Time.time >= r.resumeAt - 1e-5)
@@ -127,11 +168,15 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Runs frames for that many seconds, 60 a second.</summary>
+        /// <summary>Runs frames for that many seconds, 60 a second; while an async method of the game awaits, each takes its real 1/60 s.</summary>
         public static void Run(float seconds)
         {
             for (int i = 0; i < Math.Round(seconds * 60f); i++)
             {
+                if (mainThread.running > 0)
+                {
+                    Thread.Sleep(1000 / 60);
+                }
                 Frame();
             }
         }
