@@ -26,7 +26,6 @@ public class DriveTests
         }
     }
 
-    // D1
     [Theory]
     [InlineData(0)]
     [InlineData(1)]
@@ -46,7 +45,7 @@ public class DriveTests
         Assert.True(WheelsOn(manager, bus));
     }
 
-    // D2: the RPM needle eases toward rpm/50, the speed needle jumps to speed/360*470 (clockwise).
+    // The RPM needle eases toward rpm/50, the speed needle jumps to speed/360*470 (clockwise).
     [Fact]
     public void DashboardNeedlesShowRpmAndSpeed()
     {
@@ -61,7 +60,6 @@ public class DriveTests
         Assert.Equal(0f, Player.Named("KMHNeedleMesh[0]").transform.eulerAngles.z, 2);
     }
 
-    // D3
     [Fact]
     public void FuelBurnsOnlyWhileTheEngineRuns()
     {
@@ -74,7 +72,7 @@ public class DriveTests
         Assert.Equal(gas, Play.Bus.gas);
     }
 
-    // Issue 8.2: every speed falls in one band.
+    // Every speed falls in one band.
     [Theory]
     [InlineData(9.5f, 0.00005f)]
     [InlineData(10f, 0.0025f)]
@@ -88,7 +86,6 @@ public class DriveTests
         Assert.Equal(rate, 0.01f - Play.Bus.gas, 6);
     }
 
-    // D4
     [Fact]
     public void RouteRecordsStopsStandsAndStart()
     {
@@ -162,7 +159,6 @@ public class DriveTests
         Assert.DoesNotContain(true, bus.totalBusStands);
     }
 
-    // D5
     [Fact]
     public void DoorKnobsShowAtAStopUntilTheDoorCloses()
     {
@@ -180,7 +176,6 @@ public class DriveTests
         Assert.Equal("Move", manager.S_gameUIManager.DoorSts);
     }
 
-    // D6
     [Fact]
     public void ServiceZonesShowArrowsDoorsAndPanels()
     {
@@ -234,7 +229,6 @@ public class DriveTests
         Assert.All(manager.GarageDoor, d => Assert.True(d.GetBool("CloseG") && !d.GetBool("OpenG")));
     }
 
-    // D7
     [Fact]
     public void TollGateShowsThePanelAndTheSide()
     {
@@ -246,7 +240,7 @@ public class DriveTests
         Assert.Equal("Left", Play.Bus.TollGateSide);
     }
 
-    // D8, issue 16.3: the fuel-station exit steps on from step 5 alone (the garage stage has its own test below)
+    // The fuel-station exit steps on from step 5 alone (the garage stage has its own test below)
     [Fact]
     public void TutorialStepsOnAtEachTrigger()
     {
@@ -276,7 +270,6 @@ public class DriveTests
         Assert.False(manager.TutorialsSteps[7].activeSelf);
     }
 
-    // Issue 8.1
     [Fact]
     public void GarageExitAfterTrig3BringsTheGarageStage()
     {
@@ -293,7 +286,6 @@ public class DriveTests
         Assert.Equal(5, manager.TutorialSteps);
     }
 
-    // Issue 5
     [Fact]
     public void TutorialPauseDisablesTheBusAudio()
     {
@@ -305,7 +297,6 @@ public class DriveTests
         Assert.False(audio.enabled);
     }
 
-    // D9
     [Fact]
     public void RedLightInCareerCostsXpWithAWarning()
     {
@@ -335,7 +326,6 @@ public class DriveTests
         Assert.Equal(count > 0, manager.S_gameUIManager.signalVText.activeSelf);
     }
 
-    // D10
     [Fact]
     public void CollisionsShowBlockMessagesAndCost()
     {
@@ -377,7 +367,7 @@ public class DriveTests
         Assert.Equal(health - damage, Play.Bus.BusHealth, 4);
     }
 
-    // Issue 8.3: hits to zero health stop the bus although fuel is left.
+    // Hits to zero health stop the bus although fuel is left.
     [Theory]
     [InlineData(0)]
     [InlineData(1)]
@@ -396,7 +386,6 @@ public class DriveTests
         Assert.True(WheelsOn(manager, bus));
     }
 
-    // D11
     [Fact]
     public void MiniMapPansAndZoomsWhileHeld()
     {
@@ -428,7 +417,6 @@ public class DriveTests
         Assert.InRange((value - limit) / step, 1e-7f, 1.001f);
     }
 
-    // Issue 8.4
     [Fact]
     public void HoldingGPaysOnceEachHold()
     {
@@ -442,7 +430,6 @@ public class DriveTests
         Assert.Equal(cash + 2000f, PlayerPrefs.GetFloat("GameCash"));
     }
 
-    // D12
     [Fact]
     public void CameraFollowsTheBus()
     {
@@ -452,7 +439,6 @@ public class DriveTests
         Assert.Equal(Play.Bus.transform.position, Player.Named("Camera").transform.position);
     }
 
-    // D13
     [Fact]
     public void FrameCounterShowsFramesPerSecond()
     {

@@ -9,10 +9,10 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The main menu's jobs (M1–M13 of JOBS.md) and the rules they rest on, played through the player.</summary>
+/// <summary>The main menu's jobs and the rules they rest on, played through the player.</summary>
 public class MenuTests
 {
-    // M1, issue 5: a first run shows the landing page for 2.5 s, opens the name panel, writes the
+    // A first run shows the landing page for 2.5 s, opens the name panel, writes the
     // factory PlayerPrefs and a save, and locks Free and the seasons while the tutorial is pending.
     [Fact]
     public void FirstRunOpensLandingAndNamePanelsAndWritesFactoryPrefs()
@@ -37,7 +37,7 @@ public class MenuTests
         Assert.False(menu.LandingPage.activeSelf);
     }
 
-    // M1, issue 5: a second run finds the first run's save and its settings.
+    // A second run finds the first run's save and its settings.
     [Fact]
     public void SecondRunFindsTheFirstRunsSaveAndSettings()
     {
@@ -59,7 +59,7 @@ public class MenuTests
         Assert.True(menu.Free.interactable);
     }
 
-    // Issue 5: the menu's Save then Load gives back the state's values.
+    // The menu's Save then Load gives back the state's values.
     [Fact]
     public void SaveThenLoadGivesBackTheState()
     {
@@ -75,7 +75,7 @@ public class MenuTests
         Assert.Equal(0.75f, menu.state.BusHealth);
     }
 
-    // M2: a name of 8 letters is kept and closes the panel; the name button opens it again.
+    // A name of 8 letters is kept and closes the panel; the name button opens it again.
     [Fact]
     public void NameOfEightLettersIsKeptAndClosesThePanel()
     {
@@ -95,7 +95,7 @@ public class MenuTests
         Assert.True(menu.Namepanel.activeSelf);
     }
 
-    // M3: each language relabels every text, and the last chosen is remembered by the next run.
+    // Each language relabels every text, and the last chosen is remembered by the next run.
     [Fact]
     public void EachLanguageRelabelsEveryTextAndIsRemembered()
     {
@@ -119,7 +119,7 @@ public class MenuTests
         Assert.Equal("kariéra", menu.L_Career.text);
     }
 
-    // M4: the chosen season is set and its button alone shows pressed.
+    // The chosen season is set and its button alone shows pressed.
     [Fact]
     public void ChosenSeasonShowsPressed()
     {
@@ -137,7 +137,7 @@ public class MenuTests
         }
     }
 
-    // M5: the showroom opens, moves between buses with their status, cost and bars, buys the
+    // The showroom opens, moves between buses with their status, cost and bars, buys the
     // second bus with the XP and coins, upgrades it, and closes.
     [Fact]
     public void ShowroomBuysAndUpgradesTheSecondBus()
@@ -252,7 +252,7 @@ public class MenuTests
         Assert.Equal("SELECT", menu.SelectButtonText.text);
     }
 
-    // M6: mute and the three control schemes are set and kept.
+    // Mute and the three control schemes are set and kept.
     [Fact]
     public void OptionsSetMuteAndControls()
     {
@@ -277,7 +277,7 @@ public class MenuTests
         Assert.Equal("Arrow", PlayerPrefs.GetString("Control"));
     }
 
-    // M6: the graphics slider's three ranges: 0 is Low, between is Medium, 1 is High.
+    // The graphics slider's three ranges: 0 is Low, between is Medium, 1 is High.
     [Fact]
     public void GraphicsSliderHasThreeRanges()
     {
@@ -292,7 +292,7 @@ public class MenuTests
         }
     }
 
-    // M7, issue 7: with the site up, career opens the map in tutorial mode on a first run, then
+    // With the site up, career opens the map in tutorial mode on a first run, then
     // in career mode once the tutorial is done.
     [Fact]
     public void CareerOpensTheMapInTutorialThenCareerMode()
@@ -326,7 +326,7 @@ public class MenuTests
         }
     }
 
-    // Issue 7: with nothing listening, the network error panel shows and the mode is unchanged.
+    // With nothing listening, the network error panel shows and the mode is unchanged.
     [Fact]
     public void CareerWithoutConnectionShowsTheNetworkError()
     {
@@ -349,7 +349,7 @@ public class MenuTests
         }
     }
 
-    // Issue 16.2: a site that never answers doesn't hold the game; the check's answer comes later.
+    // A site that never answers doesn't hold the game; the check's answer comes later.
     [Fact]
     public void CareerCheckRunsBesideTheGame()
     {
@@ -373,7 +373,7 @@ public class MenuTests
         }
     }
 
-    // M8: the tutorial shows the loading screen and loads the drive.
+    // The tutorial shows the loading screen and loads the drive.
     [Fact]
     public void TutorialShowsLoadingAndLoadsTheDrive()
     {
@@ -386,7 +386,7 @@ public class MenuTests
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<GameManageR>());
     }
 
-    // M8: free mode only sets the mode; the play button then loads the drive in it.
+    // Free mode only sets the mode; the play button then loads the drive in it.
     [Fact]
     public void FreeModeOnlySetsTheModeAndPlayLoadsIt()
     {
@@ -402,7 +402,7 @@ public class MenuTests
         Assert.Equal("Free", GlobalValues.GameMode);
     }
 
-    // M9, issue 4: the store answers unpaid: the coins stay as they were and the refusal is logged.
+    // The store answers unpaid: the coins stay as they were and the refusal is logged.
     [Fact]
     public void UnpaidCoinPurchaseLeavesTheCoinsAndLogsTheRefusal()
     {
@@ -412,7 +412,7 @@ public class MenuTests
         Assert.Equal(100f, PlayerPrefs.GetFloat("GameCash"));
     }
 
-    // M9, issue 4: a product marked paid by the test is consumed into its coins.
+    // A product marked paid by the test is consumed into its coins.
     [Fact]
     public void PaidCoinPurchasesAddTheirCoins()
     {
@@ -430,7 +430,7 @@ public class MenuTests
         Assert.Equal("9100", menu.PlayerCash.text);
     }
 
-    // M9, M10, issue 4: a paid no-ads purchase removes the ads and hides the No-Ads button.
+    // A paid no-ads purchase removes the ads and hides the No-Ads button.
     [Fact]
     public void PaidNoAdsPurchaseRemovesAdsAndHidesItsButton()
     {
@@ -450,7 +450,7 @@ public class MenuTests
         }
     }
 
-    // Issue 4: the store's connection on a save whose inventory holds nothing consumes nothing.
+    // The store's connection on a save whose inventory holds nothing consumes nothing.
     [Fact]
     public void StoreConnectionOnAnEmptyInventoryConsumesNothing()
     {
@@ -469,7 +469,7 @@ public class MenuTests
         Assert.True(MainMenuUIManager.isInited);
     }
 
-    // M10: an interstitial shows where ads are not removed, and the No-Ads button hides once they are.
+    // An interstitial shows where ads are not removed, and the No-Ads button hides once they are.
     [Fact]
     public void InterstitialShowsOnlyWhereAdsAreNotRemoved()
     {
@@ -486,7 +486,7 @@ public class MenuTests
         Assert.True(menu.NoAds.activeSelf);
     }
 
-    // M11: each link opens its page.
+    // Each link opens its page.
     [Fact]
     public void LinksOpenTheirPages()
     {
@@ -501,7 +501,7 @@ public class MenuTests
         }
     }
 
-    // M12: R with E clears PlayerPrefs; Escape quits while the banner shows.
+    // R with E clears PlayerPrefs; Escape quits while the banner shows.
     [Fact]
     public void KeysClearPrefsAndQuit()
     {
@@ -524,7 +524,7 @@ public class MenuTests
         Assert.False(Application.quitRequested);
     }
 
-    // M13: XP and coins are shown from PlayerPrefs every frame.
+    // XP and coins are shown from PlayerPrefs every frame.
     [Fact]
     public void XpAndCoinsShowFromPlayerPrefsEveryFrame()
     {
