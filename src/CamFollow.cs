@@ -15,6 +15,6 @@ public class CamFollow : MonoBehaviour
     {
 
         // LateUpdate runs after every Update, so Target's final position for the frame is used.
-        transform.position = new Vector3(Target.transform.position.x, Target.transform.position.y, Target.transform.position.z);
+        transform.position = Target.transform.position;
     }
 }
