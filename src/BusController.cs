@@ -30,7 +30,6 @@ public class BusController : MonoBehaviour
     public float TrafficViolation;
     /// <summary>
     /// The sizes match the trigger names: 56 entries for BS0..BS55 and 7 for BusStand1..BusStand7.
-    /// CheckPointReset loops to the same bounds, so change both together.
     /// </summary>
     public bool[] totalStops = new bool[56];
     public bool[] totalBusStands = new bool[7];
@@ -60,7 +59,7 @@ public class BusController : MonoBehaviour
             // shows the repair panel during the tutorial.
             BusHealth = 0.75f;
         }
-        else if (GlobalValues.GameMode != "Tutorial")
+        else
         {
             BusHealth = 1f;
         }
@@ -80,11 +79,9 @@ public class BusController : MonoBehaviour
     public void FixedUpdate()
     {
         RaycastHit Bdoor;
-        Bdoor = new RaycastHit();
 
         Ray Doors = new Ray(transform.position, transform.TransformDirection(Vector3.right));
-        Vector3 Sides = transform.TransformDirection(Vector3.right) * 2;
-        Debug.DrawRay(this.gameObject.transform.position, Vector3.right, Color.blue, 2);
+        Debug.DrawRay(transform.position, Vector3.right, Color.blue, 2);
         if (Physics.Raycast(Doors, out Bdoor))
         {
             if (Bdoor.collider.transform.CompareTag("Shed"))
@@ -102,16 +99,12 @@ public class BusController : MonoBehaviour
                 {
                     print("red");
                     BusSide = true;
-                    if (BusSide)
+                    // The knobs need both a red shed beside the door and busStopCol, which
+                    // OnTriggerStay sets on an FLPark while the door is moving or open.
+                    if (busStopCol)
                     {
-                        // The knobs need both a red shed beside the door and busStopCol, which
-                        // OnTriggerStay sets on an FLPark while the door is moving or open.
-                        if (busStopCol)
-                        {
-                            S_gameManager.S_gameUIManager.BusDoorKnob[0].SetActive(true);
-                            S_gameManager.S_gameUIManager.BusDoorKnob[1].SetActive(true);
-
-                        }
+                        S_gameManager.S_gameUIManager.BusDoorKnob[0].SetActive(true);
+                        S_gameManager.S_gameUIManager.BusDoorKnob[1].SetActive(true);
 
                     }
                 }
@@ -262,7 +255,7 @@ public class BusController : MonoBehaviour
         }
 
         // RPM needle angle in degrees is engine RPM / 50. For example, 3000 RPM gives 60 degrees.
-        B_RPMNeedleRotation = ((B_engineRPM) / 50);
+        B_RPMNeedleRotation = B_engineRPM / 50;
         // Speed needle maps 360 km/h to 470 degrees. For example, 100 km/h gives 100/360*470 ≈
         // 130.6 degrees.
         B_KMHNeedleRotation = (S_RccCarController[GlobalValues.activebus].speed / 360) * 470f;
@@ -301,17 +294,16 @@ public class BusController : MonoBehaviour
     }
 
     /// <summary>
-    /// Clears both route end flags and every stop and stand. The loop bounds must equal the array
-    /// sizes set above.
+    /// Clears both route end flags and every stop and stand.
     /// </summary>
     public void CheckPointReset()
     {
         busStopB = busStopS = false;
-        for (int i = 0; i < 7; i++)
+        for (int i = 0; i < totalBusStands.Length; i++)
         {
             totalBusStands[i] = false;
         }
-        for (int i = 0; i < 56; i++)
+        for (int i = 0; i < totalStops.Length; i++)
         {
             totalStops[i] = false;
         }
@@ -752,10 +744,8 @@ public class BusController : MonoBehaviour
             }
             else if (S_gameManager.LevelCheck[0] || S_gameManager.LevelCheck[2] || S_gameManager.LevelCheck[4] || S_gameManager.LevelCheck[6] || S_gameManager.LevelCheck[8] || S_gameManager.LevelCheck[10])
             {
-                {
-                    busStopS = true;
-                    print(busStopS + "S");
-                }
+                busStopS = true;
+                print(busStopS + "S");
             }
 
         }
@@ -815,10 +805,8 @@ public class BusController : MonoBehaviour
             }
             else if (S_gameManager.LevelCheck[1] || S_gameManager.LevelCheck[3] || S_gameManager.LevelCheck[5] || S_gameManager.LevelCheck[7] || S_gameManager.LevelCheck[9])
             {
-                {
-                    busStopB = true;
-                    print(busStopB + "B");
-                }
+                busStopB = true;
+                print(busStopB + "B");
             }
 
             // In tutorial mode the end point always counts, whatever the level checks gave.
