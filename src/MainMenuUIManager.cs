@@ -195,7 +195,7 @@ public class MainMenuUIManager : MonoBehaviour
 
 
 		Buttons.SetActive(true);
-		playerNameTxt.text = PlayerPrefs.GetString("PlayerName") + "";
+		playerNameTxt.text = PlayerPrefs.GetString("PlayerName");
 
 
 		if(PlayerPrefs.GetInt("Lang") == 1)
@@ -1108,11 +1108,11 @@ public class MainMenuUIManager : MonoBehaviour
 		{
 			return;
 		}
-		NameP = nameFiled.GetComponent<InputField>().text;
+		NameP = nameFiled.text;
 		FirstRun = "True";
 		PlayerPrefs.SetString("FirstRun", "True");
 		PlayerPrefs.SetString("PlayerName", NameP);
-		playerNameTxt.text = PlayerPrefs.GetString("PlayerName") + "";
+		playerNameTxt.text = PlayerPrefs.GetString("PlayerName");
 		if(nameFiled.text.Length <= 8)
 		{
 			Namepanel.SetActive(false);
@@ -1197,7 +1197,7 @@ public class MainMenuUIManager : MonoBehaviour
 	public string GetHtmlFromUri(string resource)
 	{
 		string html = string.Empty;
-		HttpWebRequest req = (HttpWebRequest)WebRequest.Create(resource);
+		WebRequest req = WebRequest.Create(resource);
 		try
 		{
 			using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse())
@@ -1237,7 +1237,7 @@ public class MainMenuUIManager : MonoBehaviour
 		try
 		{
 			WebRequest WebRequestObject = WebRequest.Create(URL);
-			System.Net.WebResponse Response = WebRequestObject.GetResponse();
+			WebResponse Response = WebRequestObject.GetResponse();
 			print(WebRequestObject);
 			print(Response);
 			Response.Close();
@@ -1632,29 +1632,29 @@ public class MainMenuUIManager : MonoBehaviour
 		if(PlayerPrefs.GetInt("Upgrade1") == 0)
 		{
 			UpgradeCost.text = 250 +"";
-			AccelarationBar.GetComponent<Image> ().fillAmount = 0.45f;
-			DurablityBar.GetComponent<Image> ().fillAmount = 0.4f;
-			SpeedBar.GetComponent<Image> ().fillAmount = 0.65f;
-			HandlingBar.GetComponent<Image> ().fillAmount = 0.6f;
+			AccelarationBar.fillAmount = 0.45f;
+			DurablityBar.fillAmount = 0.4f;
+			SpeedBar.fillAmount = 0.65f;
+			HandlingBar.fillAmount = 0.6f;
 
 		}
 		else if(PlayerPrefs.GetInt("Upgrade1") == 1)
 		{
 			UpgradeCost.text = 500 +"";
-			AccelarationBar.GetComponent<Image> ().fillAmount = 0.5f;
-			DurablityBar.GetComponent<Image> ().fillAmount = 0.5f;
-			SpeedBar.GetComponent<Image> ().fillAmount = 0.7f;
-			HandlingBar.GetComponent<Image> ().fillAmount = 0.65f;
+			AccelarationBar.fillAmount = 0.5f;
+			DurablityBar.fillAmount = 0.5f;
+			SpeedBar.fillAmount = 0.7f;
+			HandlingBar.fillAmount = 0.65f;
 
 
 		}
 		else if(PlayerPrefs.GetInt("Upgrade1") == 2)
 		{
 			UpgradeCost.text = 750+"";
-			AccelarationBar.GetComponent<Image> ().fillAmount = 0.55f;
-			DurablityBar.GetComponent<Image> ().fillAmount = 0.6f;
-			SpeedBar.GetComponent<Image> ().fillAmount = 0.75f;
-			HandlingBar.GetComponent<Image> ().fillAmount = 0.7f;
+			AccelarationBar.fillAmount = 0.55f;
+			DurablityBar.fillAmount = 0.6f;
+			SpeedBar.fillAmount = 0.75f;
+			HandlingBar.fillAmount = 0.7f;
 
 
 		}
@@ -1700,10 +1700,10 @@ public class MainMenuUIManager : MonoBehaviour
 			{
 				UpgradeCost.text ="FULL";
 			}
-			AccelarationBar.GetComponent<Image> ().fillAmount = 0.65f;
-			DurablityBar.GetComponent<Image> ().fillAmount = 0.7f;
-			SpeedBar.GetComponent<Image> ().fillAmount = 0.8f;
-			HandlingBar.GetComponent<Image> ().fillAmount = 0.75f;
+			AccelarationBar.fillAmount = 0.65f;
+			DurablityBar.fillAmount = 0.7f;
+			SpeedBar.fillAmount = 0.8f;
+			HandlingBar.fillAmount = 0.75f;
 
 
 
@@ -1821,28 +1821,28 @@ public class MainMenuUIManager : MonoBehaviour
 		if(PlayerPrefs.GetInt("Upgrade2") == 0)
 		{
 			UpgradeCost.text = 500 +"";
-			AccelarationBar.GetComponent<Image> ().fillAmount = 0.5f;
-			DurablityBar.GetComponent<Image> ().fillAmount = 0.5f;
-			SpeedBar.GetComponent<Image> ().fillAmount = 0.7f;
-			HandlingBar.GetComponent<Image> ().fillAmount = 0.65f;
+			AccelarationBar.fillAmount = 0.5f;
+			DurablityBar.fillAmount = 0.5f;
+			SpeedBar.fillAmount = 0.7f;
+			HandlingBar.fillAmount = 0.65f;
 		}
 		else if(PlayerPrefs.GetInt("Upgrade2") == 1)
 		{
 			UpgradeCost.text = 750 +"";
-			AccelarationBar.GetComponent<Image> ().fillAmount = 0.55f;
-			DurablityBar.GetComponent<Image> ().fillAmount = 0.6f;
-			SpeedBar.GetComponent<Image> ().fillAmount = 0.75f;
-			HandlingBar.GetComponent<Image> ().fillAmount = 0.7f;
+			AccelarationBar.fillAmount = 0.55f;
+			DurablityBar.fillAmount = 0.6f;
+			SpeedBar.fillAmount = 0.75f;
+			HandlingBar.fillAmount = 0.7f;
 
 
 		}
 		else if(PlayerPrefs.GetInt("Upgrade2") == 2)
 		{
 			UpgradeCost.text = 1000+"";
-			AccelarationBar.GetComponent<Image> ().fillAmount = 0.6f;
-			DurablityBar.GetComponent<Image> ().fillAmount = 0.7f;
-			SpeedBar.GetComponent<Image> ().fillAmount = 0.8f;
-			HandlingBar.GetComponent<Image> ().fillAmount = 0.75f;
+			AccelarationBar.fillAmount = 0.6f;
+			DurablityBar.fillAmount = 0.7f;
+			SpeedBar.fillAmount = 0.8f;
+			HandlingBar.fillAmount = 0.75f;
 
 
 		}
@@ -1888,10 +1888,10 @@ public class MainMenuUIManager : MonoBehaviour
 			{
 				UpgradeCost.text ="FULL";
 			}
-			AccelarationBar.GetComponent<Image> ().fillAmount = 0.7f;
-			DurablityBar.GetComponent<Image> ().fillAmount = 0.8f;
-			SpeedBar.GetComponent<Image> ().fillAmount = 0.85f;
-			HandlingBar.GetComponent<Image> ().fillAmount = 0.8f;
+			AccelarationBar.fillAmount = 0.7f;
+			DurablityBar.fillAmount = 0.8f;
+			SpeedBar.fillAmount = 0.85f;
+			HandlingBar.fillAmount = 0.8f;
 
 
 
@@ -2007,28 +2007,28 @@ public class MainMenuUIManager : MonoBehaviour
 		if(PlayerPrefs.GetInt("Upgrade3") == 0)
 		{
 			UpgradeCost.text = 750 +"";
-			AccelarationBar.GetComponent<Image> ().fillAmount = 0.6f;
-			DurablityBar.GetComponent<Image> ().fillAmount = 0.6f;
-			SpeedBar.GetComponent<Image> ().fillAmount = 0.75f;
-			HandlingBar.GetComponent<Image> ().fillAmount = 0.7f;
+			AccelarationBar.fillAmount = 0.6f;
+			DurablityBar.fillAmount = 0.6f;
+			SpeedBar.fillAmount = 0.75f;
+			HandlingBar.fillAmount = 0.7f;
 		}
 		else if(PlayerPrefs.GetInt("Upgrade3") == 1)
 		{
 			UpgradeCost.text = 1000 +"";
-			AccelarationBar.GetComponent<Image> ().fillAmount = 0.7f;
-			DurablityBar.GetComponent<Image> ().fillAmount = 0.7f;
-			SpeedBar.GetComponent<Image> ().fillAmount = 0.8f;
-			HandlingBar.GetComponent<Image> ().fillAmount = 0.75f;
+			AccelarationBar.fillAmount = 0.7f;
+			DurablityBar.fillAmount = 0.7f;
+			SpeedBar.fillAmount = 0.8f;
+			HandlingBar.fillAmount = 0.75f;
 
 
 		}
 		else if(PlayerPrefs.GetInt("Upgrade3") == 2)
 		{
 			UpgradeCost.text = 1250+"";
-			AccelarationBar.GetComponent<Image> ().fillAmount = 0.8f;
-			DurablityBar.GetComponent<Image> ().fillAmount = 0.8f;
-			SpeedBar.GetComponent<Image> ().fillAmount = 0.85f;
-			HandlingBar.GetComponent<Image> ().fillAmount = 0.8f;
+			AccelarationBar.fillAmount = 0.8f;
+			DurablityBar.fillAmount = 0.8f;
+			SpeedBar.fillAmount = 0.85f;
+			HandlingBar.fillAmount = 0.8f;
 
 
 		}
@@ -2074,10 +2074,10 @@ public class MainMenuUIManager : MonoBehaviour
 			{
 				UpgradeCost.text ="FULL";
 			}
-			AccelarationBar.GetComponent<Image> ().fillAmount = 0.9f;
-			DurablityBar.GetComponent<Image> ().fillAmount = 0.9f;
-			SpeedBar.GetComponent<Image> ().fillAmount = 0.9f;
-			HandlingBar.GetComponent<Image> ().fillAmount = 0.85f;
+			AccelarationBar.fillAmount = 0.9f;
+			DurablityBar.fillAmount = 0.9f;
+			SpeedBar.fillAmount = 0.9f;
+			HandlingBar.fillAmount = 0.85f;
 
 
 
